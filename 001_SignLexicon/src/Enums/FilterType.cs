@@ -1,0 +1,9 @@
+namespace SignLexicon.Enums
+{
+	public enum FilterType
+	{
+		None,
+		Glossary,
+		Search
+	}
+}
