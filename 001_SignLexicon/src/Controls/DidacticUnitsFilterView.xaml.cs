@@ -1,4 +1,3 @@
-using Prism.Events;
 using SignLexicon.Models;
 using System;
 using System.Linq;

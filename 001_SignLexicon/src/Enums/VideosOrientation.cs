@@ -10,7 +10,7 @@ namespace SignLexicon.Enums
     {
         /// <summary>
         /// None means no orientation and is rejected by the change command, so it is never applied
-        /// to the layout.
+        /// to the layout: it is the default value, and with it no video bounds are applied.
         /// </summary>
         None,
 
@@ -22,6 +22,16 @@ namespace SignLexicon.Enums
         /// <summary>
         /// Represents the vertical LIS and horizontal ASL orientation.
         /// </summary>
-        Up
+        Up,
+
+        /// <summary>
+        /// Represents the LIS and the ASL side by side, of the same size.
+        /// </summary>
+        Center,
+
+        /// <summary>
+        /// Represents the small LIS on the left and the large ASL on the right.
+        /// </summary>
+        Right
     }
 }

@@ -118,9 +118,9 @@ namespace SignLexicon.ViewModels
         {
             base.Initialize(parameters);
 
-            // Falls back to the Video filter on the first visit, when no filter has been chosen
+            // Falls back to the Glossary filter on the first visit, when no filter has been chosen
             // yet.
-            CurrentFilterType = _oldFilter == FilterType.None ? FilterType.Video : _oldFilter;
+            CurrentFilterType = _oldFilter == FilterType.None ? FilterType.Glossary : _oldFilter;
 
             // The data request is queued on the main thread, so Data may still be null when
             // OnNavigatedTo runs.

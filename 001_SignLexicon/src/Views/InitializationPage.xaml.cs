@@ -1,4 +1,4 @@
-using SignLexicon.Managers.Interfaces;
+using SignLexicon.Interfaces;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,5 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.PancakeView;
+using Xamarin.Forms.Xaml;
 
 namespace SignLexicon.Views
 {
