@@ -24,8 +24,6 @@ namespace SignLexicon.Host
 
         public Thread Thread { get; } = Thread.CurrentThread;
 
-        public bool IsEmpty => _queue.IsEmpty;
-
         public void Enqueue(Action action)
         {
             _queue.Enqueue(action);

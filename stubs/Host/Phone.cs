@@ -24,6 +24,7 @@ namespace SignLexicon.Host
 
         private readonly ConditionalWeakTable<ItemsView, IEnumerable> _shownItems = new ConditionalWeakTable<ItemsView, IEnumerable>();
         private readonly List<string> _alerts = new List<string>();
+        private int _alertsShown;
 
         private Phone()
         {
@@ -117,9 +118,18 @@ namespace SignLexicon.Host
         }
 
         /// <summary>
-        /// Gets the page on top: its class name, then each visible element that shows something.
+        /// Gets the page on top: its class name, then each visible element that shows something,
+        /// then the alerts shown since the last look.
         /// </summary>
-        public string Screen => Render(true);
+        public string Screen
+        {
+            get
+            {
+                string screen = Render(true);
+                _alertsShown = _alerts.Count;
+                return screen;
+            }
+        }
 
         public IEnumerable<T> Visible<T>() where T : Element => Walk(CurrentPage, true).OfType<T>();
 
@@ -137,7 +147,7 @@ namespace SignLexicon.Host
             {
                 Refresh();
                 string screen = Render(false);
-                if (screen != last || !DevicePlatform.MainThread.IsEmpty || Visible<LoadingView>().Any())
+                if (screen != last || Visible<LoadingView>().Any())
                 {
                     last = screen;
                     still.Restart();
@@ -226,7 +236,7 @@ namespace SignLexicon.Host
                 }
             }
 
-            foreach (string alert in _alerts)
+            foreach (string alert in _alerts.Skip(_alertsShown))
             {
                 screen.AppendLine(alert);
             }

@@ -4,6 +4,8 @@ namespace SignLexicon.Enums
 	{
 		None,
 		Glossary,
-		Search
+		Search,
+		DidacticUnits,
+		Dialogues
 	}
 }

@@ -28,8 +28,8 @@ namespace SignLexicon.Views
         {
             InitializeComponent();
 
-            // Restores the white bar under the previously chosen tab; the bar shares the inner
-            // grid whose columns match the two tab headers.
+            // Restores the white bar under the previously chosen tab; the bar shares the grid
+            // whose four columns match the four tab headers.
             bar.SetValue(Grid.ColumnProperty, _oldColumn);
         }
         #endregion Constructors
@@ -42,8 +42,8 @@ namespace SignLexicon.Views
 
         private void TapGestureRecognizer_Tapped(object sender, EventArgs e)
         {
-            // Both tab headers use this handler; their Grid.Column (0 or 1) decides where the bar
-            // moves.
+            // All four tab headers use this handler; their Grid.Column (0 to 3) decides where the
+            // bar moves.
             _oldColumn = Grid.GetColumn((View)sender);
             bar.SetValue(Grid.ColumnProperty, _oldColumn);
         }
