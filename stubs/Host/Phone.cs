@@ -26,11 +26,13 @@ namespace SignLexicon.Host
         private readonly List<string> _alerts = new List<string>();
         private int _alertsShown;
 
-        private Phone()
+        private static Phone _current;
+
+        static Phone()
         {
-            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) =>
+            MessagingCenter.Subscribe<Page, AlertArguments>(typeof(Phone), Page.AlertSignalName, (page, alert) =>
             {
-                _alerts.Add($"! {alert.Title}: {alert.Message} [{alert.Cancel}]");
+                _current._alerts.Add($"! {alert.Title}: {alert.Message} [{alert.Cancel}]");
                 alert.SetResult(false);
             });
         }
@@ -58,7 +60,7 @@ namespace SignLexicon.Host
             }
 
             DevicePlatform.Start();
-            var phone = new Phone();
+            var phone = _current = new Phone();
             phone.App = new App();
             phone.WaitUntilIdle();
             return phone;
