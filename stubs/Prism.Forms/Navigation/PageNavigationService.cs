@@ -36,11 +36,11 @@ namespace Prism.Navigation
             if (name.StartsWith("/") || _application.MainPage is null)
             {
                 // Each page after a NavigationPage goes onto that NavigationPage's stack.
-                NavigationPage holder = null;
+                NavigationPage holder = pages[0] as NavigationPage;
                 foreach (Page page in pages.Skip(1))
                 {
-                    holder = pages.TakeWhile(p => p != page).OfType<NavigationPage>().LastOrDefault() ?? holder;
                     await holder.PushAsync(page, false);
+                    holder = page as NavigationPage ?? holder;
                 }
 
                 _application.MainPage = pages[0];
