@@ -25,6 +25,7 @@ namespace SignLexicon.Host
         private readonly ConditionalWeakTable<ItemsView, IEnumerable> _shownItems = new ConditionalWeakTable<ItemsView, IEnumerable>();
         private readonly List<string> _alerts = new List<string>();
         private int _alertsShown;
+        private Page _shownPage;
 
         private static Phone _current;
 
@@ -168,6 +169,13 @@ namespace SignLexicon.Host
         private void Refresh()
         {
             DevicePlatform.MainThread.RunPending(10);
+
+            // As the renderers do: the page that leaves the screen disappears, the new one appears.
+            if (CurrentPage != _shownPage)
+            {
+                _shownPage?.SendDisappearing();
+                (_shownPage = CurrentPage).SendAppearing();
+            }
 
             foreach (Element element in Walk(CurrentPage, false).ToList())
             {

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading;
 using Octane.Xamarin.Forms.VideoPlayer;
 using Octane.Xamarin.Forms.VideoPlayer.Constants;
 using SignLexicon.Controls;
@@ -78,6 +81,11 @@ namespace SignLexicon.Tests
         {
             var phone = OpenVideo("Hello");
             var (lis, asl) = (Players(phone)[0], Players(phone)[1]);
+            var positionThreads = new ConcurrentBag<Thread>();
+            phone.Visible<VideoContainer>().First().PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(VideoContainer.PlayerPosition)) positionThreads.Add(Thread.CurrentThread);
+            };
 
             phone.Tap("play");
             phone.Wait(TimeSpan.FromSeconds(0.5));
@@ -85,6 +93,8 @@ namespace SignLexicon.Tests
             double paused = lis.CurrentTime.TotalSeconds;
             Assert.InRange(paused, 0.4, 1.0);
             Assert.Equal(PlayerState.Paused, asl.State);
+            Assert.NotEmpty(positionThreads);
+            Assert.All(positionThreads, t => Assert.Same(DevicePlatform.MainThread.Thread, t));
 
             phone.Wait(TimeSpan.FromSeconds(0.3));
             Assert.Equal(paused, lis.CurrentTime.TotalSeconds);
@@ -114,13 +124,27 @@ namespace SignLexicon.Tests
         public void Expand_OpensTheClipFullScreen_AndGoesBack()
         {
             var phone = OpenVideo("Water");
+            WeakReference fullScreen = ExpandAndGoBack(phone);
+
+            // The closed page, its panel and player are let go.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            GC.Collect();
+            Assert.False(fullScreen.IsAlive);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static WeakReference ExpandAndGoBack(Phone phone)
+        {
             phone.Tap("expand");
             Assert.StartsWith("VideoPage", phone.Screen);
             Assert.Contains("  video acqua_lis.mp4 Playing", phone.Screen);
             Assert.Contains("  Water - LIS\n", phone.Screen);
+            var fullScreen = new WeakReference(phone.CurrentPage);
 
             phone.Tap("expand");
             Assert.StartsWith("VideosPage", phone.Screen);
+            return fullScreen;
         }
     }
 }

@@ -21,6 +21,7 @@ namespace SignLexicon.Controls
 
         private readonly Timer _timer;
         private double _oldWidth;
+        private Page _page;
 
         public bool AutoPlay { get; set; }
 
@@ -38,7 +39,7 @@ namespace SignLexicon.Controls
 
         public TimeSpan PlayerPosition
         {
-            get => videoPlayer.CurrentTime;
+            get => (TimeSpan)GetValue(PlayerPositionProperty);
             set => SetValue(PlayerPositionProperty, value);
         }
 
@@ -50,7 +51,7 @@ namespace SignLexicon.Controls
                 // the current time. For example, requesting 12.7 s at 10.2 s gives a seek of 2.
                 // Gaps under one second truncate to 0 and cause no seek, so the timer writing back
                 // the current time does not re-seek.
-                var timeSpan = (int)(newTime.TotalSeconds - videoContainer.PlayerPosition.TotalSeconds);
+                var timeSpan = (int)(newTime.TotalSeconds - videoContainer.videoPlayer.CurrentTime.TotalSeconds);
 
                 if (timeSpan != 0)
                 {
@@ -108,10 +109,10 @@ namespace SignLexicon.Controls
 
             _timer.Elapsed += (s, e) =>
             {
-                // This timer raises its event every 500 ms on a thread-pool thread. Pushing the
-                // player's current time here drives the slider binding and the progress bar. The
-                // gap computed in the change handler is then usually 0.
-                PlayerPosition = videoPlayer.CurrentTime;
+                // This timer raises its event every 500 ms on a thread-pool thread, so the
+                // player's current time is pushed on the main thread. It drives the slider binding
+                // and the progress bar. The gap computed in the change handler is then usually 0.
+                Device.BeginInvokeOnMainThread(() => PlayerPosition = videoPlayer.CurrentTime);
             };
         }
 
@@ -170,6 +171,27 @@ namespace SignLexicon.Controls
         }
 
         /// <summary>
+        /// The timer stops while the page holding the panel is covered or closed, and starts again
+        /// when the page shows, so a closed page lets the panel and its player go.
+        /// </summary>
+        private void FollowPage()
+        {
+            if (_page is not null)
+                return;
+
+            Element element = Parent;
+            while (element is not null and not Page)
+                element = element.Parent;
+
+            if (element is Page page)
+            {
+                _page = page;
+                page.Disappearing += (s, e) => _timer.Stop();
+                page.Appearing += (s, e) => _timer.Start();
+            }
+        }
+
+        /// <summary>
         /// Play, pause and seek are ignored until the player leaves Initialized, and after an
         /// error.
         /// </summary>
@@ -187,6 +209,7 @@ namespace SignLexicon.Controls
                     slider.Maximum = e.Duration.TotalSeconds;
 
                     _timer.Start();
+                    FollowPage();
 
                     if (AutoPlay)
                         Play();
@@ -236,7 +259,7 @@ namespace SignLexicon.Controls
                 {
                     // The linked panel is moved to this position before both start, so they play
                     // side by side in step.
-                    SyncroVideo.PlayerPosition = PlayerPosition;
+                    SyncroVideo.PlayerPosition = videoPlayer.CurrentTime;
                     SyncroVideo.Play();
                 }
             }

@@ -123,7 +123,7 @@ namespace SignLexicon.ViewModels
             CurrentFilterType = _oldFilter == FilterType.None ? FilterType.Glossary : _oldFilter;
 
             // The data request is queued on the main thread, so Data may still be null when
-            // OnNavigatedTo runs.
+            // OnNavigatedTo runs: it then asks for the data itself.
             Device.BeginInvokeOnMainThread(async () =>
             {
                 IsLoading = true;
@@ -136,15 +136,19 @@ namespace SignLexicon.ViewModels
             });
         }
 
-        public override void OnNavigatedTo(INavigationParameters parameters)
+        public override async void OnNavigatedTo(INavigationParameters parameters)
         {
             base.OnNavigatedTo(parameters);
 
             if (parameters.TryGetValue("currentVideo", out Video currentVideo) && !(currentVideo is null))
             {
+                // The server data manager answers from the data it keeps once loaded; a failed
+                // load leaves the list empty and the error with its retry to the queued request.
+                Data ??= (await ServerDataManager.GetDataAsync()).Result;
+
                 // Keeps catalogue order and only includes ids that exist in Data.Videos; ids with
                 // no matching video are dropped.
-                RelatedVideos = Data.Videos.FindAll(v => currentVideo.RelatedVideos.Contains(v.Id));
+                RelatedVideos = Data?.Videos.FindAll(v => currentVideo.RelatedVideos.Contains(v.Id));
             }
         }
     }

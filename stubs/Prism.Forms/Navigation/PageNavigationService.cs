@@ -56,9 +56,6 @@ namespace Prism.Navigation
 
             Notify<INavigatedAware>(left, aware => aware.OnNavigatedFrom(navigationParameters));
 
-            // On a device the new page is shown a moment later; what was queued meanwhile runs first.
-            await Task.Yield();
-
             foreach (Page page in pages)
             {
                 Notify<INavigatedAware>(page, aware => aware.OnNavigatedTo(navigationParameters));

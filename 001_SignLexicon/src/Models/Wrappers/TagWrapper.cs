@@ -62,5 +62,11 @@ namespace SignLexicon.Models.Wrappers
 
             return false;
         }
+
+        /// <inheritdoc />
+        public override bool Equals(object obj) => Equals(obj as TagWrapper);
+
+        /// <inheritdoc />
+        public override int GetHashCode() => Tag?.GetHashCode() ?? 0;
     }
 }
