@@ -1,6 +1,5 @@
 using SignLexicon.Utilities;
 using Xamarin.Forms.Xaml;
-using Xamarin.Forms;
 using Prism;
 
 namespace SignLexicon.Views
@@ -22,10 +21,9 @@ namespace SignLexicon.Views
             else
                 CultureHelper.CurrentLanguage = "it";
 
-            var app = ((Application)PrismApplicationBase.Current);
             // x:Static texts are read only when a page is built, so a new page is needed to show
             // the new language.
-            app.MainPage = new WelcomePage();
+            PrismApplicationBase.Current.MainPage = new WelcomePage();
         }
     }
 }
