@@ -114,7 +114,7 @@ namespace SignLexicon.ViewModels
             });
         }
 
-        public override async void Initialize(INavigationParameters parameters)
+        public override void Initialize(INavigationParameters parameters)
         {
             base.Initialize(parameters);
 
