@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Input;
 using System.Runtime.CompilerServices;
+using Octane.Xamarin.Forms.VideoPlayer.Constants;
 using Octane.Xamarin.Forms.VideoPlayer.Events;
 using SignLexicon.Models.Wrappers;
 using Xamarin.Forms;
@@ -45,7 +46,7 @@ namespace SignLexicon.Controls
 
         static void OnPlayerPositionPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is VideoContainer videoContainer && videoContainer is not null && newValue is TimeSpan newTime)
+            if (bindable is VideoContainer videoContainer && newValue is TimeSpan newTime)
             {
                 // Seeking is relative, so this is the whole-second gap between the requested and
                 // the current time. For example, requesting 12.7 s at 10.2 s gives a seek of 2.
@@ -60,7 +61,7 @@ namespace SignLexicon.Controls
                     // The linked panel follows a seek only while both panels are paused. During
                     // playback the two players keep moving on their own.
                     if (videoContainer.IsSyncro && videoContainer.SyncroVideo is not null && !videoContainer.IsPlaying && !videoContainer.SyncroVideo.IsPlaying)
-                        videoContainer.SyncroVideo?.Seek(timeSpan);
+                        videoContainer.SyncroVideo.Seek(timeSpan);
                 }
             }
         }
@@ -73,7 +74,7 @@ namespace SignLexicon.Controls
 
         static void OnIsSyncroPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is VideoContainer videoContainer && videoContainer is not null)
+            if (bindable is VideoContainer videoContainer)
             {
                 videoContainer.Pause();
                 // Seek is relative, so moving back by the full duration rewinds to the start
@@ -195,14 +196,14 @@ namespace SignLexicon.Controls
         /// Play, pause and seek are ignored until the player leaves Initialized, and after an
         /// error.
         /// </summary>
-        private bool CanExecuteAction() => videoPlayer.State != Octane.Xamarin.Forms.VideoPlayer.Constants.PlayerState.Initialized &&
-            videoPlayer.State != Octane.Xamarin.Forms.VideoPlayer.Constants.PlayerState.Error;
+        private bool CanExecuteAction() => videoPlayer.State != PlayerState.Initialized &&
+            videoPlayer.State != PlayerState.Error;
 
         void VideoPlayer_PlayerStateChanged(object sender, VideoPlayerStateChangedEventArgs e)
         {
             switch (e.CurrentState)
             {
-                case Octane.Xamarin.Forms.VideoPlayer.Constants.PlayerState.Prepared:
+                case PlayerState.Prepared:
                     // Taps are accepted only once a clip is prepared, and are blocked again after
                     // an error.
                     root.InputTransparent = false;
@@ -223,7 +224,7 @@ namespace SignLexicon.Controls
 
                     break;
 
-                case Octane.Xamarin.Forms.VideoPlayer.Constants.PlayerState.Completed:
+                case PlayerState.Completed:
                     slider.Value = 0;
                     boxView.WidthRequest = 0;
                     Pause();
@@ -231,7 +232,7 @@ namespace SignLexicon.Controls
                     Seek((int)-slider.Maximum);
                     break;
 
-                case Octane.Xamarin.Forms.VideoPlayer.Constants.PlayerState.Initialized:
+                case PlayerState.Initialized:
                     slider.Value = 0;
                     // A maximum of 1 keeps the divisor non-zero for the progress-width ratio while
                     // no clip is prepared.
@@ -239,7 +240,7 @@ namespace SignLexicon.Controls
 
                     break;
 
-                case Octane.Xamarin.Forms.VideoPlayer.Constants.PlayerState.Error:
+                case PlayerState.Error:
                     root.InputTransparent = true;
                     break;
             }
@@ -250,7 +251,7 @@ namespace SignLexicon.Controls
             if (!IsPlaying)
             {
                 // A finished clip is rewound before replaying.
-                if (videoPlayer.State == Octane.Xamarin.Forms.VideoPlayer.Constants.PlayerState.Completed)
+                if (videoPlayer.State == PlayerState.Completed)
                     Seek((int)-slider.Maximum);
 
                 Play();

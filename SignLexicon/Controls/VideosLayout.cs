@@ -59,11 +59,11 @@ namespace SignLexicon.Controls
 			defaultBindingMode: BindingMode.TwoWay,
 			propertyChanged: (b, o, n) =>
 			{
-				if (b is VideosLayout videoLayout && videoLayout is not null)
+				if (b is VideosLayout videoLayout)
 				{
 					// A resize runs only when the new value unboxes as VideosOrientation. It uses
 					// the sizes from the last width or height change.
-					if (n is VideosOrientation orientation)
+					if (n is VideosOrientation)
 						videoLayout.ResizeVideos();
 				}
 			});
