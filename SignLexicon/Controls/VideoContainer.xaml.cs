@@ -52,16 +52,16 @@ namespace SignLexicon.Controls
                 // the current time. For example, requesting 12.7 s at 10.2 s gives a seek of 2.
                 // Gaps under one second truncate to 0 and cause no seek, so the timer writing back
                 // the current time does not re-seek.
-                var timeSpan = (int)(newTime.TotalSeconds - videoContainer.videoPlayer.CurrentTime.TotalSeconds);
+                var seconds = (int)(newTime.TotalSeconds - videoContainer.videoPlayer.CurrentTime.TotalSeconds);
 
-                if (timeSpan != 0)
+                if (seconds != 0)
                 {
-                    videoContainer.Seek(timeSpan);
+                    videoContainer.Seek(seconds);
 
                     // The linked panel follows a seek only while both panels are paused. During
                     // playback the two players keep moving on their own.
                     if (videoContainer.IsSyncro && videoContainer.SyncroVideo is not null && !videoContainer.IsPlaying && !videoContainer.SyncroVideo.IsPlaying)
-                        videoContainer.SyncroVideo.Seek(timeSpan);
+                        videoContainer.SyncroVideo.Seek(seconds);
                 }
             }
         }
